@@ -76,6 +76,16 @@ public class MenuTests
     }
 
     [Fact]
+    public void ShareOpensAMailWithTheStoreAddressAndLeavesTheScreen()
+    {
+        var player = Start();
+        player.Click("share");
+        Assert.Equal(new[] { "url: mailto:?body=" + System.Uri.EscapeDataString(Store) }, reported);
+        Assert.Equal(new[] { "texTitle", "play", "sound-on", "more", "share" }, Shown());
+        Assert.Contains("music playing, volume 1", player.Shown());
+    }
+
+    [Fact]
     public void SceneScreenMovesTheMarkAndNextShowsOnlyTheModeScreen()
     {
         var player = Start();

@@ -360,7 +360,7 @@ public class mainmenu : MonoBehaviour {
       	
                 if (GUI.Button(new Rect(ShareRect), string.Empty, skin.customStyles[17]))
                 {
-                   
+                    Application.OpenURL("mailto:?body=" + Uri.EscapeDataString("https://play.google.com/store/apps/developer?id=Sample+Studio"));
                 }
             }
 
