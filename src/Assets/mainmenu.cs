@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using UnityEngine.SocialPlatforms;
 
 public class mainmenu : MonoBehaviour {
     private Rect smallPlayRect,bigPlayRect, smallMoreRect, bigMoreRect, smallShareRect, bigShareRect,playRect,MoreRect, ShareRect;
