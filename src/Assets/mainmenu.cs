@@ -353,11 +353,11 @@ public class mainmenu : MonoBehaviour {
                         GetComponent<AudioSource>().Play();
                     }
                 }
-                if (GUI.Button(new Rect(MoreRect),string.Empty,skin.customStyles[16])) {
+                if (GUI.Button(MoreRect,string.Empty,skin.customStyles[16])) {
                     Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio");
                 }
       	
-                if (GUI.Button(new Rect(ShareRect), string.Empty, skin.customStyles[17]))
+                if (GUI.Button(ShareRect, string.Empty, skin.customStyles[17]))
                 {
                     Application.OpenURL("mailto:?body=" + Uri.EscapeDataString("https://play.google.com/store/apps/developer?id=Sample+Studio"));
                 }
