@@ -33,10 +33,10 @@ public class mainmenu : MonoBehaviour {
     public Texture Back;
     public Texture Next;
     public Texture LetsPlay;
-    private Rect BigGameMode, SamllGameMode, mode1Rect;
-    private Rect BigSimulationMode, SamllSimulationMode, mode2Rect;
-    private Rect BigSingleview, SamllSingleview, Single;
-    private Rect BigDoubleview, SamllDoubleview, Double;
+    private Rect BigGameMode, SmallGameMode, mode1Rect;
+    private Rect BigSimulationMode, SmallSimulationMode, mode2Rect;
+    private Rect BigSingleview, SmallSingleview, Single;
+    private Rect BigDoubleview, SmallDoubleview, Double;
     void Start() {
 
         gyroimage1 = false;
@@ -65,13 +65,13 @@ public class mainmenu : MonoBehaviour {
         BigDayMode = new Rect(Screen.width * 0.21f - Screen.width * 0.005f, Screen.height * 0.15f - Screen.width * 0.005f, Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
         SmallNightMode = new Rect(Screen.width * 0.56f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
         BigNightMode = new Rect(Screen.width * 0.56f - Screen.width * 0.005f, Screen.height * 0.15f - Screen.width * 0.005f, Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
-        SamllGameMode = new Rect(Screen.width * 0.21f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
+        SmallGameMode = new Rect(Screen.width * 0.21f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
         BigGameMode = new Rect(Screen.width * 0.21f - Screen.width * 0.005f, Screen.height * 0.15f - Screen.width * 0.005f, Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
-        SamllSimulationMode = new Rect(Screen.width * 0.56f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
+        SmallSimulationMode = new Rect(Screen.width * 0.56f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
         BigSimulationMode = new Rect(Screen.width * 0.56f - Screen.width * 0.005f, Screen.height * 0.15f - Screen.width * 0.005f, Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
-        SamllDoubleview = new Rect(Screen.width * 0.21f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
+        SmallDoubleview = new Rect(Screen.width * 0.21f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
         BigDoubleview = new Rect(Screen.width * 0.21f - Screen.width * 0.005f, Screen.height * 0.15f - Screen.width * 0.005f, Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
-        SamllSingleview = new Rect(Screen.width * 0.56f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
+        SmallSingleview = new Rect(Screen.width * 0.56f, Screen.height * 0.15f, Screen.width * 0.25f, Screen.width * 0.25f * 241 / 277);
         BigSingleview = new Rect(Screen.width * 0.56f - Screen.width * 0.005f, Screen.height * 0.15f - Screen.width * 0.005f, Screen.width * 0.26f, Screen.width * 0.26f * 241 / 277);
         Time.timeScale = 1;
         isQuit = false;
@@ -264,23 +264,23 @@ public class mainmenu : MonoBehaviour {
         {
             nightRect = BigNightMode;
         }
-        mode1Rect = SamllGameMode;
-        if (SamllGameMode.Contains(Event.current.mousePosition))
+        mode1Rect = SmallGameMode;
+        if (SmallGameMode.Contains(Event.current.mousePosition))
         {
             mode1Rect = BigGameMode;
         }
-        mode2Rect = SamllSimulationMode;
-        if (SamllSimulationMode.Contains(Event.current.mousePosition))
+        mode2Rect = SmallSimulationMode;
+        if (SmallSimulationMode.Contains(Event.current.mousePosition))
         {
             mode2Rect = BigSimulationMode;
         }
-        Single = SamllSingleview;
-        if (SamllSingleview.Contains(Event.current.mousePosition))
+        Single = SmallSingleview;
+        if (SmallSingleview.Contains(Event.current.mousePosition))
         {
             Single = BigSingleview;
         }
-        Double = SamllDoubleview;
-        if (SamllDoubleview.Contains(Event.current.mousePosition))
+        Double = SmallDoubleview;
+        if (SmallDoubleview.Contains(Event.current.mousePosition))
         {
             Double = BigDoubleview;
         }
