@@ -35,8 +35,8 @@ public class mainmenu : MonoBehaviour {
     public Texture LetsPlay;
     private Rect BigGameMode, SmallGameMode, mode1Rect;
     private Rect BigSimulationMode, SmallSimulationMode, mode2Rect;
-    private Rect BigSingleview, SmallSingleview, Single;
-    private Rect BigDoubleview, SmallDoubleview, Double;
+    private Rect BigSingleview, SmallSingleview, singleRect;
+    private Rect BigDoubleview, SmallDoubleview, doubleRect;
     void Start() {
 
         gyroimage1 = false;
@@ -274,15 +274,15 @@ public class mainmenu : MonoBehaviour {
         {
             mode2Rect = BigSimulationMode;
         }
-        Single = SmallSingleview;
+        singleRect = SmallSingleview;
         if (SmallSingleview.Contains(Event.current.mousePosition))
         {
-            Single = BigSingleview;
+            singleRect = BigSingleview;
         }
-        Double = SmallDoubleview;
+        doubleRect = SmallDoubleview;
         if (SmallDoubleview.Contains(Event.current.mousePosition))
         {
-            Double = BigDoubleview;
+            doubleRect = BigDoubleview;
         }
         yesRect = smallyesRect;
         if (smallyesRect.Contains(Event.current.mousePosition))
@@ -489,14 +489,14 @@ public class mainmenu : MonoBehaviour {
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), selectionbg);
             if (Input.gyro.enabled) {
                
-                if (GUI.Button(Double, string.Empty, skin.customStyles[26]))
+                if (GUI.Button(doubleRect, string.Empty, skin.customStyles[26]))
                 {
                     PlayerPrefs.SetString("DualMode", "True");
                     dual = true;
                     single = false;
                     PlayerPrefs.Save();
                 }
-                if (GUI.Button(Single, string.Empty, skin.customStyles[27]))
+                if (GUI.Button(singleRect, string.Empty, skin.customStyles[27]))
                 {
 
                     PlayerPrefs.SetString("DualMode", "False");
@@ -508,7 +508,7 @@ public class mainmenu : MonoBehaviour {
             }
             else {
                
-                if (GUI.Button(Single, string.Empty, skin.customStyles[27]))
+                if (GUI.Button(singleRect, string.Empty, skin.customStyles[27]))
                 {
 
                     PlayerPrefs.SetString("DualMode", "False");
@@ -516,7 +516,7 @@ public class mainmenu : MonoBehaviour {
                     dual = false;
                     PlayerPrefs.Save();
                 }
-                if (GUI.Button(Double, string.Empty, skin.customStyles[26]))
+                if (GUI.Button(doubleRect, string.Empty, skin.customStyles[26]))
                 {
                    
                     isBgshow = true;
