@@ -217,8 +217,6 @@ public class mainmenu : MonoBehaviour {
     {
 
         GUI.skin = skin;
-
-        GUI.skin = skin;
         yesRect = smallyesRect;
         if (smallyesRect.Contains(Event.current.mousePosition))
         {
@@ -283,16 +281,6 @@ public class mainmenu : MonoBehaviour {
         if (SmallDoubleview.Contains(Event.current.mousePosition))
         {
             doubleRect = BigDoubleview;
-        }
-        yesRect = smallyesRect;
-        if (smallyesRect.Contains(Event.current.mousePosition))
-        {
-            yesRect = bigyesRect;
-        }
-        noRect = smallnoRect;
-        if (smallnoRect.Contains(Event.current.mousePosition))
-        {
-            noRect = bignoRect;
         }
 
         if (isQuit)
