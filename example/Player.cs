@@ -79,10 +79,10 @@ public class Player
 
     /// The screen as it stands: a line a drawn item, then the music.
     public string Shown() =>
-        string.Concat(GUI.drawn.Select(d => $"{d.kind} {d.name} {R(d.rect.x)},{R(d.rect.y)} {R(d.rect.width)}x{R(d.rect.height)}\n"))
+        string.Concat(GUI.drawn.Select(d => $"{d.kind} {d.name} {Round(d.rect.x)},{Round(d.rect.y)} {Round(d.rect.width)}x{Round(d.rect.height)}\n"))
         + $"music {(music.isPlaying ? "playing" : "stopped")}, volume {AudioListener.volume}\n";
 
-    static int R(float value) => (int)Math.Round(value);
+    static int Round(float value) => (int)Math.Round(value);
 
     void Call(string method) => typeof(mainmenu).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null);
 }
